@@ -48,7 +48,7 @@ namespace MainPage
             WinAPI.DeviceInterfaceData oInterface = new WinAPI.DeviceInterfaceData();
 
             //Use SetupDiGetClassDevs to retrieve an HDEVINFO handle to the head of the device information list.
-            hInfoSet = WinAPI.SetupDiGetClassDevs(ref HID_GUID, null , IntPtr.Zero, WinAPI.DIGCF_PRESENT | WinAPI.DIGCF_DEVICEINTERFACE); //検索したい情報の時
+            hInfoSet = WinAPI.SetupDiGetClassDevs(ref HID_GUID, null , IntPtr.Zero, DIGCF_PRESENT | DIGCF_DEVICEINTERFACE); //検索したい情報の時
 
             //Set the SizeOfDeviceInterfaceData member to the size of the structure in bytes. (You must do this or SetupDiEnumDeviceInterfaces fails.)
                                     //DeviceInterfaceData構造体の型のサイズを設定
