@@ -238,5 +238,7 @@ namespace MainPage
 		internal static string updatefail = "Firmware update fail,please plug and re updated mouse firmware!!";
 
 		internal static string updatesuccese = "Firmware update success!!,please plug mouse!!";
+
+		internal static string NoISPDLL = "ISP library is missing: ";
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Security.Principal;
 using System.Windows.Forms;
 using System.Runtime.InteropServices; // This namespace must be imported.
@@ -41,5 +42,36 @@ namespace MainPage
         internal static SnxISP_SetPassword        SetPassword;
         internal static SnxISP_LoadBuffer         LoadBuffer;
         internal static SnxISP_StartISP           StartISP;
+
+        /// <summary>
+        /// Loads the library at Define.ISPDLL and binds the fields to its functions. Returns false,
+        /// leaving the fields null, when the library cannot be loaded.
+        /// </summary>
+        internal static bool LoadISPDLL()
+        {
+            Define.DLLHandle = WinAPI.LoadLibrary(Define.ISPDLL);
+            if (Define.DLLHandle == IntPtr.Zero)
+            {
+                return false;
+            }
+            SetXtalEnable    = GetFunction<SnxISP_SetXtalEnable>("SetXtalEnable");
+            SetVendorID      = GetFunction<SnxISP_SetVendorID>("SetVendorID");
+            SetProductID     = GetFunction<SnxISP_SetProductID>("SetProductID");
+            GetLastErrorCode = GetFunction<SnxISP_GetLastErrorCode>("GetLastErrorCode");
+            GetISPProcessPos = GetFunction<SnxISP_GetISPProcessPos>("GetISPProcessPos");
+            SetChipName      = GetFunction<SnxISP_SetChipName>("SetChipName");
+            LoadSN8FileData  = GetFunction<SnxISP_LoadSN8FileData>("LoadSN8FileData");
+            GetSN8CheckSum   = GetFunction<SnxISP_GetSN8CheckSum>("GetSN8CheckSum");
+            SetPassword      = GetFunction<SnxISP_SetPassword>("SetPassword");
+            LoadBuffer       = GetFunction<SnxISP_LoadBuffer>("LoadBuffer");
+            StartISP         = GetFunction<SnxISP_StartISP>("StartISP");
+            return true;
+        }
+
+        private static T GetFunction<T>(string name)
+        {
+            Define.GetDLLProHandle = WinAPI.GetProcAddress(Define.DLLHandle, "SnxISP_" + name);
+            return Marshal.GetDelegateForFunctionPointer<T>(Define.GetDLLProHandle);
+        }
     }
 }
