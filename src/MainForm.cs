@@ -13,6 +13,11 @@ namespace MainPage
 
         private void MainForm_Load(object sender, EventArgs e)
         {
+            chipComboBox.Items.AddRange(UpFirmwareNArr);
+            chipComboBox.SelectedIndex = 0;
+            passwordComboBox.Items.AddRange(UpFirmwarePArr);
+            passwordComboBox.SelectedIndex = 0;
+            updateButton.Enabled = UpdateFirmware.LoadISPDLL();
             ListDevices();
         }
 
@@ -46,6 +51,42 @@ namespace MainPage
                     HIDFunction.OpenCapabilities.FeatureReportByteLength));
             }
             statusLabel.Text = HIDFunction.str.Count == 0 ? Define.NoDevice : Define.connect;
+            if (Define.DLLHandle == IntPtr.Zero)
+            {
+                statusLabel.Text += "  " + Define.NoISPDLL + Define.ISPDLL;
+            }
+        }
+
+        private void browseButton_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                fileTextBox.Text = openFileDialog.FileName;
+            }
+        }
+
+        /// <summary>
+        /// Updates the firmware of the interface that the listing recorded in Define.VID and
+        /// Define.PID.
+        /// </summary>
+        private void updateButton_Click(object sender, EventArgs e)
+        {
+            Define.filePath = fileTextBox.Text;
+            Define.ChipName = chipComboBox.Text;
+            Define.UpFirmware = passwordComboBox.Text;
+            statusLabel.Text = Define.Updating;
+            statusLabel.Refresh();
+
+            UpdateFirmware.SetVendorID(Define.VID);
+            UpdateFirmware.SetProductID(Define.PID);
+            UpdateFirmware.SetChipName(Define.ChipName);
+            UpdateFirmware.SetPassword(Define.UpFirmware);
+            UpdateFirmware.LoadSN8FileData(Define.filePath);
+            UpdateFirmware.StartISP();
+
+            Define.ProgressValue = UpdateFirmware.GetISPProcessPos();
+            updateProgressBar.Value = Define.ProgressValue;
+            statusLabel.Text = FWERRCODE[UpdateFirmware.GetLastErrorCode()];
         }
     }
 }
