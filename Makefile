@@ -5,7 +5,8 @@ PROGRAM = bin/Release/net48/MainPage.exe
 TESTS = tests/MainPage.Tests/bin/Release/net48/MainPage.Tests.dll
 XUNIT = $(or $(NUGET_PACKAGES),$(HOME)/.nuget/packages)/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe
 HID_DEVICES ?= $(CURDIR)/stubs/devices.txt
-RUN = env LD_LIBRARY_PATH=$(STUBS) XDG_TEMPLATES_DIR=$(TEMPLATES) HID_DEVICES=$(HID_DEVICES) \
+XDG_TEMPLATES_DIR ?= $(TEMPLATES)
+RUN = env LD_LIBRARY_PATH=$(STUBS) XDG_TEMPLATES_DIR=$(XDG_TEMPLATES_DIR) HID_DEVICES=$(HID_DEVICES) \
 	$(if $(DISPLAY),,xvfb-run -a) mono
 
 all: stubs program
