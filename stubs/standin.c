@@ -304,9 +304,9 @@ int SnxISP_GetISPProcessPos(void) { return process_pos; }
 
 BOOL SnxISP_LoadBuffer(const unsigned char *data, int length)
 {
-	firmware = realloc(firmware, length > 0 ? length : 1);
-	memcpy(firmware, data, length > 0 ? length : 0);
 	firmware_length = length > 0 ? length : 0;
+	firmware = realloc(firmware, firmware_length + 1);
+	memcpy(firmware, data, firmware_length);
 	return 1;
 }
 
