@@ -275,7 +275,7 @@ namespace MainPage
                     HidP_GetCaps(PreparsedData2, ref OpenCapabilities);
                     // The preparsed data must be freed after HidP_GetCaps has copied what it needs
                     // into OpenCapabilities.
-                    HidD_FreePreparsedData(ref PreparsedData2);
+                    HidD_FreePreparsedData(PreparsedData2);
                 }
             }
             catch (AccessViolationException) {}

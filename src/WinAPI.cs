@@ -180,7 +180,7 @@ namespace MainPage {
         internal static extern Int32 HidP_GetCaps(IntPtr PreparsedData, ref HidCaps Capabilities);
 
         [DllImport("HID.dll", CharSet = CharSet.Auto)]
-        internal static extern Boolean HidD_FreePreparsedData(ref IntPtr PreparsedData);
+        internal static extern Boolean HidD_FreePreparsedData(IntPtr PreparsedData);
 
         /// <summary>
         /// Failure returns INVALID_HANDLE_VALUE, which is -1, not zero. A returned list must be

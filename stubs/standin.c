@@ -221,15 +221,19 @@ BOOL HidD_GetAttributes(void *handle, struct hidd_attributes *attributes)
 	return 1;
 }
 
-/* The device record itself serves as its preparsed data. */
+/* A copy of the device record serves as its preparsed data, until HidD_FreePreparsedData frees it. */
 void HidD_GetPreparsedData(void *handle, void **preparsed)
 {
-	*preparsed = device_of(handle);
+	struct device *dev = device_of(handle);
+
+	*preparsed = dev ? malloc(sizeof *dev) : NULL;
+	if (*preparsed)
+		memcpy(*preparsed, dev, sizeof *dev);
 }
 
-BOOL HidD_FreePreparsedData(void **preparsed)
+BOOL HidD_FreePreparsedData(void *preparsed)
 {
-	*preparsed = NULL;
+	free(preparsed);
 	return 1;
 }
 
