@@ -33,7 +33,7 @@ namespace MainPage {
         [DllImport("Kernel32")]
         public static extern IntPtr FreeLibrary(IntPtr handle);
         [DllImport("kernel32.dll")]
-        internal static extern Int64 GetUserDefaultUILanguage();
+        internal static extern UInt16 GetUserDefaultUILanguage();
         [DllImport("kernel32.dll")]
         internal static extern void GetSystemTime(ref SYSTEMTIME lpSystemTime);
         /// <summary>
@@ -45,7 +45,7 @@ namespace MainPage {
             internal int cbSize = Marshal.SizeOf(typeof(SP_DEVINFO_DATA));
             internal Guid classGuid = System.Guid.Empty;
             internal int devInst = 0;
-            internal int reserved = 0;
+            internal IntPtr reserved = IntPtr.Zero;
         }
 
 
@@ -54,7 +54,7 @@ namespace MainPage {
         /// </summary>
         [DllImport("kernel32.dll", SetLastError = true)]
         internal static extern bool SetProcessWorkingSetSize(IntPtr procHandle,
-          int min, int max);
+          IntPtr min, IntPtr max);
 
         [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
         internal class DEV_BROADCAST_DEVICEINTERFACE {
@@ -75,7 +75,7 @@ namespace MainPage {
             internal IntPtr dbch_handle;
             internal IntPtr dbch_hdevnotify;
             internal Guid dbch_eventguid;
-            internal Int64 dbch_nameoffset;
+            internal Int32 dbch_nameoffset;
             internal byte dbch_data;
             internal byte dbch_data1;
         }
@@ -92,7 +92,7 @@ namespace MainPage {
          IntPtr lParam  // 指定附加的消息特定信息。
          );
         [DllImport("User32.dll", CharSet = CharSet.Auto, SetLastError = true)]
-        internal static extern void SetFocus(string item);
+        internal static extern void SetFocus(IntPtr hWnd);
 
         /// <summary>
         /// The usual pattern is two calls. The first passes no buffer and a size of 0 to learn
@@ -108,11 +108,11 @@ namespace MainPage {
                 SP_DEVINFO_DATA deviceInfoData);
 
         [DllImport("HID.dll", CharSet = CharSet.Auto)]
-        internal static extern bool HidD_GetHidGuid(System.Guid HID_GUID);
+        internal static extern bool HidD_GetHidGuid(out System.Guid HID_GUID);
 
         [DllImport("kernel32.dll")]
-        internal static extern bool WriteFile(IntPtr fFile, string[] lpBuffer,
-            long nNumberOfBytesToWrite, int lpNumberOfBytesWritten, UInt32 lpOverlapped);
+        internal static extern bool WriteFile(IntPtr fFile, Byte[] lpBuffer,
+            UInt32 nNumberOfBytesToWrite, ref UInt32 lpNumberOfBytesWritten, IntPtr lpOverlapped);
 
         /// <summary>
         /// On a handle opened with FILE_FLAG_OVERLAPPED, lpOverlapped must point to an OVERLAPPED
@@ -158,10 +158,10 @@ namespace MainPage {
         internal static extern Boolean HidD_GetSerialNumberString(IntPtr fFile, [Out] Byte[] str, UInt32 length);
 
         [DllImport("hid.dll", CharSet = CharSet.Auto)]
-        internal static extern Boolean HidD_GetIndexedString(IntPtr fFile, Int64 StringIndex, [Out] Byte[] str, Int64 BufferLength);
+        internal static extern Boolean HidD_GetIndexedString(IntPtr fFile, UInt32 StringIndex, [Out] Byte[] str, UInt32 BufferLength);
 
         [DllImport("hid.dll", SetLastError = true)]
-        internal static extern int HidD_GetPreparsedData(int hObject, ref int pPHIDP_PREPARSED_DATA);
+        internal static extern int HidD_GetPreparsedData(IntPtr hObject, ref UIntPtr pPHIDP_PREPARSED_DATA);
 
         /// <summary>
         /// Data obtained here must be released with HidD_FreePreparsedData once the caps have been
@@ -335,7 +335,7 @@ namespace MainPage {
             internal int Size;
             internal Guid InterfaceClassGuid;
             internal int Flags;
-            internal ulong Reserved;
+            internal IntPtr Reserved;
         }
         /// <summary>
         /// Member order gives the native values 0, 1 and 2.
@@ -460,7 +460,7 @@ namespace MainPage {
             internal uint dwSize;
             internal uint cntUsage;
             internal uint th32ProcessID;
-            internal uint th32DefaultHeapID;
+            internal UIntPtr th32DefaultHeapID;
             internal uint th32ModuleID;
             internal uint cntThreads;
             internal uint th32ParentProcessID;
@@ -477,7 +477,7 @@ namespace MainPage {
             internal int cbSize;
             internal System.Guid interfaceClassGuid;
             internal int flags;
-            internal int reserved;
+            internal IntPtr reserved;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 2)]

@@ -41,7 +41,7 @@ struct interface_data {
 	int32_t size;
 	unsigned char guid[16];
 	int32_t flags;
-	uint64_t reserved;
+	uintptr_t reserved;
 };
 
 /* WinAPI.DeviceInterfaceDetailData: an int and 256 ANSI characters. */
