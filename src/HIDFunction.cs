@@ -84,9 +84,9 @@ namespace MainPage
                 //A device has been found.
                 if (bResult == true)
                 {
-                    // GetDevicePath returns null when the detail query fails, and Contains on null
-                    // throws, so a failed lookup ends the enumeration with an exception.
-                    strTemp = GetDevicePath(hInfoSet, ref oInterface);
+                    // GetDevicePath returns null when the detail query fails; that interface is
+                    // then skipped as a path that matches no VID.
+                    strTemp = GetDevicePath(hInfoSet, ref oInterface) ?? "";
 
                     // A path is kept once for every VID/PID pair it contains, so overlapping
                     // entries in VIDAry or PIDAry can add the same path more than once.
@@ -148,8 +148,6 @@ namespace MainPage
                 //Do the iteration
                 bResult = WinAPI.SetupDiEnumDeviceInterfaces(hInfoSet, 0, ref HID_GUID, (uint)nIndex, ref oInterface);
             } while (bResult);
-            // Runs only after the loop ends normally; an exception inside the loop leaves this
-            // info set undestroyed.
             WinAPI.SetupDiDestroyDeviceInfoList(hInfoSet);
         }
 
