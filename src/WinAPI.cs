@@ -22,10 +22,10 @@ namespace MainPage {
         /// <summary>
         /// 加载某个动态链接库到内存中，并且返回它的句柄
         /// </summary>
-        /// <param name="funcname">动态链接库的文件名</param>
+        /// <param name="filename">动态链接库的文件名</param>
         /// <returns>句柄</returns>
         [DllImport("Kernel32")]
-        public static extern IntPtr LoadLibrary(string funcname);
+        public static extern IntPtr LoadLibrary(string filename);
         /// <summary>
         /// 从当前进程的内存空间中释放掉指定的动态链接库
         /// </summary>
