@@ -188,16 +188,16 @@ namespace MainPage
         }
 
         /// <summary>
-        /// DevicePath is an index into str, not a path. A negative index returns empty attributes
+        /// DeviceIndex is an index into str. A negative index returns empty attributes
         /// without opening anything.
         /// </summary>
-        internal static WinAPI.HIDD_ATTRIBUTES GetDevice(int DevicePath,int FunctionNum)
+        internal static WinAPI.HIDD_ATTRIBUTES GetDevice(int DeviceIndex,int FunctionNum)
         {
             Attributes = new WinAPI.HIDD_ATTRIBUTES();
-            if (DevicePath >= 0)
+            if (DeviceIndex >= 0)
             { 
                 // Obtain a handle to the device object.
-                    OpenHIDHandle = WinAPI.CreateFile(str[DevicePath].ToString(), 0, FILE_SHARE_READ | FILE_SHARE_WRITE,
+                    OpenHIDHandle = WinAPI.CreateFile(str[DeviceIndex].ToString(), 0, FILE_SHARE_READ | FILE_SHARE_WRITE,
                         IntPtr.Zero, OPEN_EXISTING,GENERIC_READ | GENERIC_WRITE,IntPtr.Zero);
 
                     // Get the Device Attributes. Fill in the Attributes structure with the
@@ -216,7 +216,7 @@ namespace MainPage
                         // Index 0 starts a new pass, so the name lists are cleared there; callers
                         // must query indices in order from 0 for DeviceName and DeviceMName to
                         // line up with str.
-                        if(DevicePath == 0)
+                        if(DeviceIndex == 0)
                         {
                             DeviceName.Clear();
                             DeviceMName.Clear();
