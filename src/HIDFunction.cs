@@ -44,7 +44,6 @@ namespace MainPage
             bool bResult;
             IntPtr hInfoSet;
             int nIndex = 0;
-            IntPtr deviceHandle = IntPtr.Zero;
             WinAPI.DeviceInterfaceData oInterface = new WinAPI.DeviceInterfaceData();
 
             //Use SetupDiGetClassDevs to retrieve an HDEVINFO handle to the head of the device information list.
@@ -204,13 +203,12 @@ namespace MainPage
                     // device's Vendor ID, Product ID, and Product Version Number.
                     // Fill the Structure with the Size of the Attributes and later use the
                     // Method to get the values of the Structure
-                    Attributes.Size = (ushort)Marshal.SizeOf(Attributes);
+                    Attributes.Size = Marshal.SizeOf(Attributes);
                     // The handle is not checked before use; GetDeviceCapabilities later compares
                     // it with -1 (INVALID_HANDLE_VALUE).
                     WinAPI.HidD_GetAttributes(OpenHIDHandle, out Attributes);
 
-                int nswitch = FunctionNum;
-                switch(nswitch)
+                switch(FunctionNum)
                 {
                     case 1:             //一般的な情報
                         // Index 0 starts a new pass, so the name lists are cleared there; callers
